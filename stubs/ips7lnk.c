@@ -103,10 +103,12 @@ static int conn_open(Conn *c)
 	c->fd = fd;
 	fcntl(fd, F_SETFL, O_NONBLOCK);
 	if (connect(fd, (struct sockaddr *)&a, sizeof a)) {
-		if (errno != EINPROGRESS)
+		if (errno != EINPROGRESS && errno != EINTR)
 			return fail(c, errno);
 		struct pollfd p = { fd, POLLOUT, 0 };
-		int n = poll(&p, 1, c->ctmo), err = 0;
+		int n, err = 0;
+		while ((n = poll(&p, 1, c->ctmo)) < 0 && errno == EINTR)
+			;
 		socklen_t l = sizeof err;
 		if (n == 0)
 			return fail(c, ETIMEDOUT);
@@ -127,6 +129,8 @@ static int xfer(Conn *c, void *buf, size_t len, int rd)
 {
 	for (size_t n = 0; n < len;) {
 		ssize_t r = rd ? recv(c->fd, (char *)buf + n, len - n, 0) : send(c->fd, (char *)buf + n, len - n, MSG_NOSIGNAL);
+		if (r < 0 && errno == EINTR) /* a signal, such as the runtime's own, is no failure */
+			continue;
 		if (r <= 0)
 			return fail(c, r == 0 ? ECONNRESET : errno);
 		n += r;
