@@ -209,7 +209,7 @@ namespace IPS7Lnk.Tests
 			string Dir = Path.Combine(Path.GetTempPath(), "ips7help" + Process.GetCurrentProcess().Id);
 			Directory.CreateDirectory(Dir);
 			string Viewer = Path.Combine(Dir, "viewer"), Args = Path.Combine(Dir, "args");
-			File.WriteAllText(Viewer, "#!/bin/sh\necho \"$@\" > " + Args + "\n");
+			File.WriteAllText(Viewer, "#!/bin/sh\necho \"$@\" > " + Args + ".new && mv " + Args + ".new " + Args + "\n");
 			Process.Start("chmod", "+x " + Viewer).WaitForExit();
 			string Old = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
 			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Viewer);
