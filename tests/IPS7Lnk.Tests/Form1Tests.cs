@@ -112,7 +112,7 @@ namespace IPS7Lnk.Tests
 				Get<ComboBox>("cbChannel").SelectedIndex = i % 2;
 				Get<CheckBox>("checkUseKeepAlive").Checked = i == 3;
 				Open();
-				Assert.Equal(Mode[i], (uint)typeof(Form1).GetField("m_uAccessMode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form));
+				Assert.Equal(Mode[i], Get<uint>("m_uAccessMode"));
 				Assert.False(Get<TextBox>("IPAddress").Enabled);
 				Assert.True(Get<Button>("btnRdMulti").Enabled);
 				Click("btnClose");

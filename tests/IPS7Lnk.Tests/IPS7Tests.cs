@@ -139,8 +139,14 @@ namespace IPS7Lnk.Tests
 			}
 		}
 
+		// The destinations of MixedRequests, fresh for each test.
+		readonly byte[] m_Bytes = new byte[4], m_Bits = new byte[8];
+		readonly ushort[] m_Words = new ushort[3];
+		readonly double[] m_Doubles = new double[2];
+		readonly uint[] m_DWords = new uint[3];
+
 		/// <summary>Requests of mixed types and areas, the third one on a DB the PLC lacks.</summary>
-		IPS7RdMulti[] MixedRequests(byte[] Bytes, byte[] Bits, ushort[] Words, double[] Doubles, uint[] DWords)
+		IPS7RdMulti[] MixedRequests()
 		{
 			Plc.Wr('D', 10, 500, 3, new byte[] { 7, 8, 9 });
 			Plc.Wr('D', 10, 510, 1, new short[] { -5 });
@@ -152,45 +158,41 @@ namespace IPS7Lnk.Tests
 			IPS7RdMulti[] Rq = new IPS7RdMulti[9];
 			for(int i = 0; i < Rq.Length; i++)
 				Rq[i] = new IPS7RdMulti();
-			Rq[0].Byte('D', 10, 500, 3, ref Bytes[1]);
-			Rq[1].Int16('D', 10, 510, 1, ref Doubles[0]);
-			Rq[2].Word('D', 2, 0, 1, ref Words[0]);
-			Rq[3].Real('D', 10, 520, 1, ref Doubles[1]);
-			Rq[4].Bit('A', 0, 600, 0, 8, Bits);
-			Rq[5].DWord('E', 0, 610, 2, ref DWords[0]);
-			Rq[6].Word('M', 0, 620, 1, ref Words[1]);
-			Rq[7].Timer('T', 0, 30, 1, ref DWords[2]);
-			Rq[8].Word('M', 0, 65535, 1, ref Words[2]);
+			Rq[0].Byte('D', 10, 500, 3, ref m_Bytes[1]);
+			Rq[1].Int16('D', 10, 510, 1, ref m_Doubles[0]);
+			Rq[2].Word('D', 2, 0, 1, ref m_Words[0]);
+			Rq[3].Real('D', 10, 520, 1, ref m_Doubles[1]);
+			Rq[4].Bit('A', 0, 600, 0, 8, m_Bits);
+			Rq[5].DWord('E', 0, 610, 2, ref m_DWords[0]);
+			Rq[6].Word('M', 0, 620, 1, ref m_Words[1]);
+			Rq[7].Timer('T', 0, 30, 1, ref m_DWords[2]);
+			Rq[8].Word('M', 0, 65535, 1, ref m_Words[2]);
 			return Rq;
 		}
 
-		void CheckMixed(IPS7RdMulti[] Rq, byte[] Bytes, byte[] Bits, ushort[] Words, double[] Doubles, uint[] DWords)
+		void CheckMixed(IPS7RdMulti[] Rq)
 		{
-			Rq[0].GetData(ref Bytes[1]);
-			Rq[1].GetData(ref Doubles[0]);
-			Rq[3].GetData(ref Doubles[1]);
-			Rq[4].GetData(Bits);
-			Rq[5].GetData(ref DWords[0]);
-			Rq[6].GetData(ref Words[1]);
-			Rq[7].GetData(ref DWords[2]);
+			Rq[0].GetData(ref m_Bytes[1]);
+			Rq[1].GetData(ref m_Doubles[0]);
+			Rq[3].GetData(ref m_Doubles[1]);
+			Rq[4].GetData(m_Bits);
+			Rq[5].GetData(ref m_DWords[0]);
+			Rq[6].GetData(ref m_Words[1]);
+			Rq[7].GetData(ref m_DWords[2]);
 			Assert.Equal(new[] { 0, 0, IPS7.Result.E_NODATA, 0, 0, 0, 0, 0, IPS7.Result.E_RANGEERR }, Array.ConvertAll(Rq, r => r.Result));
-			Assert.Equal(new byte[] { 0, 7, 8, 9 }, Bytes);
-			Assert.Equal(new double[] { -5, 2.5 }, Doubles);
-			Assert.Equal(new byte[] { 1, 0, 0, 0, 0, 0, 0, 1 }, Bits);
-			Assert.Equal(new uint[] { 11, 0xFFFFFFFF, 42 }, DWords);
-			Assert.Equal(0xABCD, Words[1]);
+			Assert.Equal(new byte[] { 0, 7, 8, 9 }, m_Bytes);
+			Assert.Equal(new double[] { -5, 2.5 }, m_Doubles);
+			Assert.Equal(new byte[] { 1, 0, 0, 0, 0, 0, 0, 1 }, m_Bits);
+			Assert.Equal(new uint[] { 11, 0xFFFFFFFF, 42 }, m_DWords);
+			Assert.Equal(0xABCD, m_Words[1]);
 		}
 
 		[Fact]
 		public void RdMultiGivesEachRequestItsValuesAndResult()
 		{
-			byte[] Bytes = new byte[4], Bits = new byte[8];
-			ushort[] Words = new ushort[3];
-			double[] Doubles = new double[2];
-			uint[] DWords = new uint[3];
-			IPS7RdMulti[] Rq = MixedRequests(Bytes, Bits, Words, Doubles, DWords);
+			IPS7RdMulti[] Rq = MixedRequests();
 			Assert.Equal(0, Plc.RdMulti(Rq, 9));
-			CheckMixed(Rq, Bytes, Bits, Words, Doubles, DWords);
+			CheckMixed(Rq);
 			Assert.Equal(8, Rq[4].Cnt);
 			Assert.Equal('A', Rq[4].DataArea);
 		}
@@ -198,14 +200,10 @@ namespace IPS7Lnk.Tests
 		[Fact]
 		public void RdMultiBufferedGivesEachRequestItsValuesAndResult()
 		{
-			byte[] Bytes = new byte[4], Bits = new byte[8];
-			ushort[] Words = new ushort[3];
-			double[] Doubles = new double[2];
-			uint[] DWords = new uint[3];
-			IPS7RdMulti[] Rq = MixedRequests(Bytes, Bits, Words, Doubles, DWords);
+			IPS7RdMulti[] Rq = MixedRequests();
 			Assert.Equal(0, Plc.RdMultiBuffered(Rq, 9));
 			Assert.Equal(0, Plc.RdMultiBuffered(Rq, 9));   // the shared buffer is reused
-			CheckMixed(Rq, Bytes, Bits, Words, Doubles, DWords);
+			CheckMixed(Rq);
 		}
 
 		[Fact]
