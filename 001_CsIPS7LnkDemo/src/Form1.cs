@@ -454,9 +454,17 @@ namespace CsIPS7LnkDemo
                 else
                     if (DataType == 1)
                 {
-                    // Words take 2 bytes, so addresses step by 2: start 0 with count 3 gives
-                    // DB1.DBW0, DBW2, DBW4.
-                    int incr = 2;
+                    int incr;
+                    // Counters are numbered per element. Every other area steps by 2 bytes, so
+                    // start 0 with count 3 gives DB1.DBW0, DBW2, DBW4.
+                    if (m_DataArea == 'Z')
+                    {
+                        incr = 1;
+                    }
+                    else
+                    {
+                        incr = 2;
+                    }
 
                     for (i = 0; i < m_uCount; i++)
                     {

@@ -201,6 +201,10 @@ namespace IPS7Lnk.Tests
 			Read("btnRdDW", 4, "", "3", "2");
 			Assert.Equal(new[] { "T 3", "0", "0x00000000", "'    '" }, Row(0));
 			Assert.Equal("T 4", Row(1)[0]);
+			Plc.Wr('Z', 0, 5, 2, new ushort[] { 33, 44 });
+			Read("btnRdW", 5, "", "5", "2");
+			Assert.Equal(new[] { "Z 5", "33" }, Row(0).Take(2));
+			Assert.Equal(new[] { "Z 6", "44" }, Row(1).Take(2));
 		}
 
 		[Fact]
