@@ -932,6 +932,7 @@ namespace CsIPS7LnkDemo
             this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.IPAddress);
             this.Controls.Add(this.btnHelp);
+            this.helpProvider.SetShowHelp(this, true);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Form1";
             this.Text = "IP-S7-LINK-Demo (C#)";
