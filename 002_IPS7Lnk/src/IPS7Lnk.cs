@@ -460,8 +460,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, ushort Value)
 		{
-			int l1 = IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
-			return l1;
+			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, ushort[] Buf)
@@ -492,8 +491,7 @@ namespace IPS7Lnk
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, short Value)
 		{
-			int l1 = IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
-			return l1;
+			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
 		}
 
 		/// <summary>
@@ -501,8 +499,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Value)
 		{
-			int l1 = IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
-			return l1;
+			return IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
 		}
 
 		/// <summary>
@@ -524,8 +521,7 @@ namespace IPS7Lnk
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, int Value)
 		{
-			int l1 = IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
-			return l1;
+			return IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, int[] Buf)
@@ -547,26 +543,22 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int WrB(char DataArea, uint DBNo, uint Start, uint Cnt, byte *Buf)
 		{
-			int l1 = IPS7WrB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
-			return l1;
+			return IPS7WrB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int WrW(char DataArea, uint DBNo, uint Start, uint Cnt, ushort *Buf)
 		{
-			int l1 = IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
-			return l1;
+			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int RdB(char DataArea, uint DBNo, uint Start, uint Cnt, byte *Buf)
 		{
-			int l1 = IPS7RdB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
-			return l1;
+			return IPS7RdB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int RdW(char DataArea, uint DBNo, uint Start, uint Cnt, ushort *Buf)
 		{
-			int l1 = IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
-			return l1;
+			return IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		/// <summary>
@@ -600,8 +592,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, double Value)
 		{
-			int l1 = IPS7WrReal(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
-			return l1;
+			return IPS7WrReal(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, double[] Buf)
@@ -646,20 +637,17 @@ namespace IPS7Lnk
 		/// </summary>
 		public int WrBit(char DataArea, uint DBNo, uint Byte, uint Bit, uint Value)
 		{
-			int l1 =   IPS7WrBit(m_Ref,DataArea,DBNo,Byte,Bit,Value);
-			return l1;
+			return IPS7WrBit(m_Ref,DataArea,DBNo,Byte,Bit,Value);
 		}
 
 		public int SetBit(char DataArea, uint DBNo, uint Byte, uint Bit)
 		{
-			int l1 =   IPS7SetBit(m_Ref,DataArea,DBNo,Byte,Bit);
-			return l1;
+			return IPS7SetBit(m_Ref,DataArea,DBNo,Byte,Bit);
 		}
 
 		public int ResetBit(char DataArea, uint DBNo, uint Byte, uint Bit)
 		{
-			int l1 =   IPS7ResetBit(m_Ref,DataArea,DBNo,Byte,Bit);
-			return l1;
+			return IPS7ResetBit(m_Ref,DataArea,DBNo,Byte,Bit);
 		}
 
 		/// <summary>
