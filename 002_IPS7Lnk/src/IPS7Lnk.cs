@@ -66,7 +66,7 @@ namespace IPS7Lnk
 
 		/// <summary>
 		/// Letters passed as the DataArea char; German and English names share a code, for example
-		/// Input and Eingang are both 'E'. The char is cast to uint before the driver call, so 'D'
+		/// Input and Eingang are both 'E'. The char widens to uint for the driver call, so 'D'
 		/// reaches it as 68.
 		/// </summary>
 		public struct DA
@@ -295,7 +295,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (byte *pBuf = Buf)
 			{
-				l1 = IPS7RdB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdB(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -312,7 +312,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (char *pBuf = Buf)
 			{
-				l1 = IPS7RdB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdB(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -324,7 +324,7 @@ namespace IPS7Lnk
 		public unsafe int Rd(char DataArea, uint DBNo, uint Start, ref ushort Buf)
 		{
 			ushort l;
-			int l1 = IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&l);
+			int l1 = IPS7RdPlcW(m_Ref,DataArea,DBNo,Start,1,&l);
 			if(l1 == 0)
 				Buf = l;
 			return l1;
@@ -342,7 +342,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (ushort *pBuf = Buf)
 			{
-				l1 = IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdPlcW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -354,7 +354,7 @@ namespace IPS7Lnk
 		public unsafe int Rd(char DataArea, uint DBNo, uint Start, ref short Buf)
 		{
 			short l;
-			int l1 = IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&l);
+			int l1 = IPS7RdPlcW(m_Ref,DataArea,DBNo,Start,1,&l);
 			if(l1 == 0)
 				Buf = l;
 			return l1;
@@ -368,7 +368,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (short *pBuf = Buf)
 			{
-				l1 = IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdPlcW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -379,7 +379,7 @@ namespace IPS7Lnk
 		public unsafe int Rd(char DataArea, uint DBNo, uint Start, ref uint Buf)
 		{
 			uint l;
-			int l1 = IPS7RdDW(m_Ref,(uint)DataArea,DBNo,Start,1,&l);
+			int l1 = IPS7RdDW(m_Ref,DataArea,DBNo,Start,1,&l);
 			if(l1 == 0)
 				Buf = l;
 			return l1;
@@ -393,7 +393,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (uint *pBuf = Buf)
 			{
-				l1 = IPS7RdDW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdDW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -405,7 +405,7 @@ namespace IPS7Lnk
 		public unsafe int Rd(char DataArea, uint DBNo, uint Start, ref int Buf)
 		{
 			int l;
-			int l1 = IPS7RdDW(m_Ref,(uint)DataArea,DBNo,Start,1,&l);
+			int l1 = IPS7RdDW(m_Ref,DataArea,DBNo,Start,1,&l);
 			if(l1 == 0)
 				Buf = l;
 			return l1;
@@ -419,7 +419,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (int *pBuf = Buf)
 			{
-				l1 = IPS7RdDW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdDW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -437,7 +437,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (byte *pBuf = Buf)
 			{
-				l1 = IPS7WrB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrB(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -449,7 +449,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (char *pBuf = Buf)
 			{
-				l1 = IPS7WrB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrB(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -460,7 +460,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, ushort Value)
 		{
-			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
+			return IPS7WrPlcW(m_Ref,DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, ushort[] Buf)
@@ -471,7 +471,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (ushort *pBuf = Buf)
 			{
-				l1 = IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrPlcW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -484,14 +484,14 @@ namespace IPS7Lnk
 			int l1;
 			fixed (short *pBuf = Buf)
 			{
-				l1 = IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrPlcW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, short Value)
 		{
-			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
+			return IPS7WrPlcW(m_Ref,DataArea,DBNo,Start,1,&Value);
 		}
 
 		/// <summary>
@@ -499,7 +499,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Value)
 		{
-			return IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
+			return IPS7WrDW(m_Ref,DataArea,DBNo,Start,1,&Value);
 		}
 
 		/// <summary>
@@ -514,14 +514,14 @@ namespace IPS7Lnk
 				return Result.E_PC_BUFSIZE;
 			fixed (uint *pBuf = Buf)
 			{
-				l1 = IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrDW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, int Value)
 		{
-			return IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
+			return IPS7WrDW(m_Ref,DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, int[] Buf)
@@ -532,7 +532,7 @@ namespace IPS7Lnk
 				return Result.E_PC_BUFSIZE;
 			fixed (int *pBuf = Buf)
 			{
-				l1 = IPS7WrDW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrDW(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -543,22 +543,22 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int WrB(char DataArea, uint DBNo, uint Start, uint Cnt, byte *Buf)
 		{
-			return IPS7WrB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
+			return IPS7WrB(m_Ref,DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int WrW(char DataArea, uint DBNo, uint Start, uint Cnt, ushort *Buf)
 		{
-			return IPS7WrPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
+			return IPS7WrPlcW(m_Ref,DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int RdB(char DataArea, uint DBNo, uint Start, uint Cnt, byte *Buf)
 		{
-			return IPS7RdB(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
+			return IPS7RdB(m_Ref,DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		public unsafe int RdW(char DataArea, uint DBNo, uint Start, uint Cnt, ushort *Buf)
 		{
-			return IPS7RdPlcW(m_Ref,(uint)DataArea,DBNo,Start,Cnt,Buf);
+			return IPS7RdPlcW(m_Ref,DataArea,DBNo,Start,Cnt,Buf);
 		}
 
 		/// <summary>
@@ -568,7 +568,7 @@ namespace IPS7Lnk
 		public unsafe int Rd(char DataArea, uint DBNo, uint Start, ref double Buf)
 		{
 			double l;
-			int l1 = IPS7RdReal(m_Ref,(uint)DataArea,DBNo,Start,1,&l);
+			int l1 = IPS7RdReal(m_Ref,DataArea,DBNo,Start,1,&l);
 			if(l1 == 0)
 				Buf = l;
 			return l1;
@@ -582,7 +582,7 @@ namespace IPS7Lnk
 			int l1;
 			fixed (double *pBuf = Buf)
 			{
-				l1 = IPS7RdReal(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7RdReal(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
@@ -592,7 +592,7 @@ namespace IPS7Lnk
 		/// </summary>
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, double Value)
 		{
-			return IPS7WrReal(m_Ref,(uint)DataArea,DBNo,Start,1,&Value);
+			return IPS7WrReal(m_Ref,DataArea,DBNo,Start,1,&Value);
 		}
 
 		public unsafe int Wr(char DataArea, uint DBNo, uint Start, uint Cnt, double[] Buf)
@@ -603,14 +603,14 @@ namespace IPS7Lnk
 			int l1;
 			fixed (double *pBuf = Buf)
 			{
-				l1 = IPS7WrReal(m_Ref,(uint)DataArea,DBNo,Start,Cnt,pBuf);
+				l1 = IPS7WrReal(m_Ref,DataArea,DBNo,Start,Cnt,pBuf);
 			}
 			return l1;
 		}
 
 		/// <summary>
-		/// The bit value arrives in a byte local, and the char DataArea widens implicitly to uint;
-		/// the uint overload below widens the byte after the same success check.
+		/// The bit value arrives in a byte local; the uint overload below widens the byte after the
+		/// same success check.
 		/// </summary>
 		public unsafe int RdBit(char DataArea, uint DBNo, uint Byte, uint Bit, ref byte Buf)
 		{
@@ -740,7 +740,7 @@ namespace IPS7Lnk
 						l = MultiRqs[i].Result;
 					// The address is taken inside the fixed block, so these pointers stay valid
 					// only until the block ends; the block encloses the driver call.
-					MultiRqs[i].Data = (void *)&pBuf[RqList[i].m_Index];
+					MultiRqs[i].Data = &pBuf[RqList[i].m_Index];
 				}
 
 				if(l == 0)
