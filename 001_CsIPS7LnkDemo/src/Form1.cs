@@ -208,11 +208,7 @@ namespace CsIPS7LnkDemo
 
         private void ShowStatus()
         {
-            String s;
-
-            s = GetResultString(m_Err);
-
-            Status.Text = s;
+            Status.Text = GetResultString(m_Err);
             // Only 0 turns the box green. Any other code, including positive ones, turns it
             // LightPink.
             if (m_Err == 0)
@@ -447,8 +443,7 @@ namespace CsIPS7LnkDemo
                         li.SubItems.Add(String.Format("0x{0:X2}", m_ByteBuf[i]));
                         Char AsciiB = Convert.ToChar(m_ByteBuf[i]);
                         // A zero byte is shown as a space instead of a NUL character.
-                        String asciiCharText = String.Format("'{0}'", (AsciiB != 0) ? AsciiB : ' ');
-                        li.SubItems.Add(asciiCharText);
+                        li.SubItems.Add(String.Format("'{0}'", (AsciiB != 0) ? AsciiB : ' '));
                     }
                 }
                 else
@@ -475,8 +470,7 @@ namespace CsIPS7LnkDemo
                         Char MsbA = Convert.ToChar(m_WordBuf[i] >> 8);
                         // The high byte is shown first, so 0x4142 appears as 'AB'. A zero byte is
                         // shown as a space.
-                        String lsbMsbCharText = String.Format("'{0}{1}'", (MsbA != 0) ? MsbA : ' ', (LsbA != 0) ? LsbA : ' ');
-                        li.SubItems.Add(lsbMsbCharText);
+                        li.SubItems.Add(String.Format("'{0}{1}'", (MsbA != 0) ? MsbA : ' ', (LsbA != 0) ? LsbA : ' '));
                     }
                 }
                 else
@@ -522,8 +516,7 @@ namespace CsIPS7LnkDemo
                         Char M2sbA = Convert.ToChar((m_DWordBuf[i] >> 24) & 0xff);
                         // Bytes run from most to least significant, so 0x41424344 appears as
                         // 'ABCD'. Zero bytes become spaces.
-                        String m2sbL2sbMsbLsbCharText = String.Format("'{0}{1}{2}{3}'", (M2sbA != 0) ? M2sbA : ' ', (L2sbA != 0) ? L2sbA : ' ', (MsbA != 0) ? MsbA : ' ', (LsbA != 0) ? LsbA : ' ');
-                        li.SubItems.Add(m2sbL2sbMsbLsbCharText);
+                        li.SubItems.Add(String.Format("'{0}{1}{2}{3}'", (M2sbA != 0) ? M2sbA : ' ', (L2sbA != 0) ? L2sbA : ' ', (MsbA != 0) ? MsbA : ' ', (LsbA != 0) ? LsbA : ' '));
                     }
                 }
             }
@@ -743,11 +736,11 @@ namespace CsIPS7LnkDemo
         /// <param name="Rq">IPS7RdMulti-Request</param>
         void AddDataToList(IPS7Lnk.IPS7RdMulti Rq)
         {
-            int cnt = (int)Rq.Cnt;
-            int start = (int)Rq.Start;
-            int userData1 = (int)Rq.UserData1;
-            int userData0 = (int)Rq.UserData0;
-            int DataArea = (int)Rq.DataArea;
+            int cnt = Rq.Cnt;
+            int start = Rq.Start;
+            int userData1 = Rq.UserData1;
+            int userData0 = Rq.UserData0;
+            int DataArea = Rq.DataArea;
             int incr;
             String AddrName, resultText;
 
@@ -758,8 +751,8 @@ namespace CsIPS7LnkDemo
                 AddrName = GetAddrName(userData0, (char)Rq.DataArea, (uint)(Rq.DBNr));
                 if (userData0 == 4)
                 {
-                    int startBit = (int)Rq.StartBit;
-                    int startByte = (int)Rq.Start;
+                    int startBit = Rq.StartBit;
+                    int startByte = Rq.Start;
 
                     for (int i = 0; i < cnt; i++)
                     {
