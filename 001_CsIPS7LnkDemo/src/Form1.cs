@@ -115,16 +115,16 @@ namespace CsIPS7LnkDemo
             {
                 if (m_uChannel == 0)
                 {
-                    m_uAccessMode = 0;
+                    m_uAccessMode = IPS7Lnk.IPS7.AM.OP_S7300_400;
                 }
                 else
                 {
-                    m_uAccessMode = 1;
+                    m_uAccessMode = IPS7Lnk.IPS7.AM.PG_S7300_400;
                 }
 
             }else
             {
-                m_uAccessMode = 2;
+                m_uAccessMode = IPS7Lnk.IPS7.AM.S7200;
             }
 
 
@@ -167,30 +167,30 @@ namespace CsIPS7LnkDemo
             // number from GetSockErr, and unknown codes are shown with their number.
             switch (Err)
             {
-                case 0:
+                case IPS7Lnk.IPS7.Result.E_NOERR:
                     s = "Aktion erfolgreich. / Action was successfull!";
                     break;
-                case 2: s = "Datenbereich oder DB nicht vorhanden. / Data area DB does not exist!";
+                case IPS7Lnk.IPS7.Result.E_NODATA: s = "Datenbereich oder DB nicht vorhanden. / Data area DB does not exist!";
                     break;
-                case -1: s = "Zeitüberlauf! / Timeout!";
+                case IPS7Lnk.IPS7.Result.E_TIMEOUT: s = "Zeitüberlauf! / Timeout!";
                     break;
-                case -7:
+                case IPS7Lnk.IPS7.Result.E_SOCKERR:
                     ErrSock = Plc.GetSockErr();
                     s = String.Format("Socketfehler Nr: {0:D} aufgetreten. / Socket error no:{1:D} occurred!", ErrSock, ErrSock);
                     break;
-                case -11: s = "Datentyp oder Format wird nicht unterstützt! / Data type or data format not supported!";
+                case IPS7Lnk.IPS7.Result.E_TYPE_NOTSUPPORTED: s = "Datentyp oder Format wird nicht unterstützt! / Data type or data format not supported!";
                     break;
-                case -20: s = "Das übergebene Array hat zuwenig Elemente. / The Array you passed is to small.";
+                case IPS7Lnk.IPS7.Result.E_PC_BUFSIZE: s = "Das übergebene Array hat zuwenig Elemente. / The Array you passed is to small.";
                     break;
-                case -21: s = "Die Open-Funktion wurde bereits aufgerufen. / The Open was called already.";
+                case IPS7Lnk.IPS7.Result.E_ALREADY_OPENED: s = "Die Open-Funktion wurde bereits aufgerufen. / The Open was called already.";
                     break;
-                case -30:
+                case IPS7Lnk.IPS7.Result.E_BADDATATYPE:
                     s = "Multi-Access : Gewünschter SPS oder PC Datentyp nicht möglich / desired PLC or PC data type not available";
                     break;
-                case -31:
+                case IPS7Lnk.IPS7.Result.E_PC_S7_DATATYPE_BAD_REL:
                     s = "Multi-Access : PC und S7-Datentyp stehen int falscher Relation / PC and S7 -datatype beeing in bad relations";
                     break;
-                case -32:
+                case IPS7Lnk.IPS7.Result.E_BADDATACOUNT:
                     s = "Multi-Access : SPS liefert falsche Anzahl an Daten / PLC sends bad count of data";
                     break;
 
